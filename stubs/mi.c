@@ -5,7 +5,7 @@
 typedef unsigned char u8;
 static int64_t port;
 static int address;
-static u8 baud, serial[8] = { 0, 0, 0, 0, 0, 0, 0, 1 }, uid[8] = { 0xE0, 4, 1, 0x50, 0x12, 0x34, 0x56, 0x78 }, memory[1024];
+static u8 serial[8] = { 0, 0, 0, 0, 0, 0, 0, 1 }, uid[8] = { 0xE0, 4, 1, 0x50, 0x12, 0x34, 0x56, 0x78 }, memory[1024];
 
 static int bad(int64_t handle, int deviceAddr)
 {
@@ -61,7 +61,7 @@ int API_SetDeviceAddress(int handle, int deviceAddr, u8 new_Addr, u8 *Buffer)
 
 int API_SetBandrate(int handle, int deviceAddr, u8 newBaud, u8 *Buffer)
 {
-	return bad(handle, deviceAddr) || (*Buffer = baud = newBaud, 0);
+	return bad(handle, deviceAddr) || (*Buffer = newBaud, 0);
 }
 
 int API_ControlLED(int handle, int deviceAddr, u8 freq, u8 duration, u8 *Buffer)

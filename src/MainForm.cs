@@ -28,7 +28,7 @@ namespace MIFARE
 			// Each call, with how many bytes of snr and of Buffer it returns; a negative count is per block.
 			var calls = new (string, Func<int>, int, int)[]
 			{
-				("API_OpenComm", () => handle = (int)OpenComm(ref Encoding.ASCII.GetBytes(Controls["comm"].Text + "\0")[0], long.Parse(Controls["nBoudrate"].Text)), 0, 0),
+				("API_OpenComm", () => handle = OpenComm(ref Encoding.ASCII.GetBytes(Controls["comm"].Text + "\0")[0], int.Parse(Controls["nBoudrate"].Text)), 0, 0),
 				("API_CloseComm", () => CloseComm(handle), 0, 0),
 				("API_SetDeviceAddress", () => API_SetDeviceAddress(handle, deviceAddr, Buffer[0], ref Buffer[0]), 0, 1),
 				("API_SetBandrate", () => API_SetBandrate(handle, deviceAddr, Buffer[0], ref Buffer[0]), 0, 1),

@@ -17,9 +17,9 @@ namespace MIFARE
 		/// Marshal.GetLastWin32Error right after the call.
 		/// </summary>
 		[DllImport("mi.dll", EntryPoint = "API_OpenComm", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-		public static extern long OpenComm(ref byte comm, long nBoudrate);
+		public static extern int OpenComm(ref byte comm, int nBoudrate);
 		[DllImport("mi.dll", EntryPoint = "API_CloseComm", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-		public static extern int CloseComm(long handle);
+		public static extern int CloseComm(int handle);
 		/// <summary>
 		/// snr and Buffer are passed as the address of the first byte. The native code writes past
 		/// that byte, so the caller's arrays must be large enough for whatever the reader returns.

@@ -3,11 +3,11 @@
 #include <string.h>
 
 typedef unsigned char u8;
-static int64_t port;
+static int port;
 static int address;
 static u8 serial[8] = { 0, 0, 0, 0, 0, 0, 0, 1 }, uid[8] = { 0xE0, 4, 1, 0x50, 0x12, 0x34, 0x56, 0x78 }, memory[1024];
 
-static int bad(int64_t handle, int deviceAddr)
+static int bad(int handle, int deviceAddr)
 {
 	return !port || handle != port || deviceAddr != address;
 }
@@ -34,12 +34,12 @@ static int value(int handle, int deviceAddr, u8 blk, u8 *snr, u8 *Buffer, int si
 	return io(handle, deviceAddr, blk, 1, 16, snr, 4, (u8 *)block, 1);
 }
 
-int64_t API_OpenComm(const char *comm, int64_t nBoudrate)
+int API_OpenComm(const char *comm, int nBoudrate)
 {
 	return *comm ? (port = 1) : -1;
 }
 
-int API_CloseComm(int64_t handle)
+int API_CloseComm(int handle)
 {
 	return bad(handle, address) || (port = 0);
 }

@@ -1,6 +1,4 @@
-using Microsoft.VisualBasic;
 using System.Runtime.InteropServices;
-using System;
 
 namespace MIFARE
 {

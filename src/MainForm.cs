@@ -18,7 +18,7 @@ namespace MIFARE
 
 		public MainForm()
 		{
-			string[] boxes = { "comm=COM1", "nBoudrate=9600", "deviceAddr=0", "mode=0", "blk_Addr=1", "Num_blk=1", "snr=FFFFFFFFFFFF", "Buffer=00112233445566778899AABBCCDDEEFF" };
+			string[] boxes = { "comm=COM1", "nBaudrate=9600", "deviceAddr=0", "mode=0", "blk_Addr=1", "Num_blk=1", "snr=FFFFFFFFFFFF", "Buffer=00112233445566778899AABBCCDDEEFF" };
 			for (int i = 0; i < boxes.Length; i++)
 			{
 				string[] pair = boxes[i].Split('=');
@@ -28,7 +28,7 @@ namespace MIFARE
 			// Each call, with how many bytes of snr and of Buffer it returns; a negative count is per block.
 			var calls = new (string, Func<int>, int, int)[]
 			{
-				("API_OpenComm", () => handle = OpenComm(ref Encoding.ASCII.GetBytes(Controls["comm"].Text + "\0")[0], int.Parse(Controls["nBoudrate"].Text)), 0, 0),
+				("API_OpenComm", () => handle = OpenComm(ref Encoding.ASCII.GetBytes(Controls["comm"].Text + "\0")[0], int.Parse(Controls["nBaudrate"].Text)), 0, 0),
 				("API_CloseComm", () => CloseComm(handle), 0, 0),
 				("API_SetDeviceAddress", () => API_SetDeviceAddress(handle, deviceAddr, Buffer[0], ref Buffer[0]), 0, 1),
 				("API_SetBandrate", () => API_SetBandrate(handle, deviceAddr, Buffer[0], ref Buffer[0]), 0, 1),

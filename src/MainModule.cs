@@ -15,7 +15,7 @@ namespace MIFARE
 		/// Marshal.GetLastWin32Error right after the call.
 		/// </summary>
 		[DllImport("mi.dll", EntryPoint = "API_OpenComm", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-		public static extern int OpenComm(ref byte comm, int nBoudrate);
+		public static extern int OpenComm(ref byte comm, int nBaudrate);
 		[DllImport("mi.dll", EntryPoint = "API_CloseComm", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
 		public static extern int CloseComm(int handle);
 		/// <summary>

@@ -34,7 +34,7 @@ static int value(int handle, int deviceAddr, u8 blk, u8 *snr, u8 *Buffer, int si
 	return io(handle, deviceAddr, blk, 1, 16, snr, 4, (u8 *)block, 1);
 }
 
-int API_OpenComm(const char *comm, int nBoudrate)
+int API_OpenComm(const char *comm, int nBaudrate)
 {
 	return *comm ? (port = 1) : -1;
 }
